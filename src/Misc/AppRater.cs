@@ -1,0 +1,36 @@
+using Lean.Localization;
+using UnityEngine;
+
+namespace Misc
+{
+	/// <summary>
+	/// Holds Lean Localization phrase names for a rating prompt.
+	/// </summary>
+	public class AppRater : MonoBehaviour
+	{
+		[LeanPhraseName]
+		[SerializeField]
+		string _titlePhraseName;
+
+		[LeanPhraseName]
+		[SerializeField]
+		string _rateButtonTitlePhraseName;
+
+		[LeanPhraseName]
+		[SerializeField]
+		string _postPoneButtonTitlePhraseName;
+
+		public static AppRater Instance { get; private set; }
+
+		private void Awake()
+		{
+			// The last instance to wake wins.
+			Instance = this;
+		}
+
+		public void TryToShow()
+		{
+			
+		}
+	}
+}

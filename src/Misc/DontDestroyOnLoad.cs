@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace Misc
+{
+	public class DontDestroyOnLoad : MonoBehaviour
+	{
+		private void Awake()
+		{
+			// Keeps this object and its children alive across scene loads.
+			DontDestroyOnLoad(gameObject);
+		}
+
+	}
+}
