@@ -271,10 +271,10 @@ public class AdsManager : MonoBehaviour{
 		// A stored RestoreAd of 1 means ads were disabled, and 0 or absent means ads show;
 		// DisableAds and EnableAds write this key.
 		ShouldDisplayAds = PlayerPrefs.GetInt("RestoreAd", 0) == 0;
-        // Init returns early when ads are off, but the smart banner below is still created either
-        // way.
+        // Init returns early when ads are off, and the smart banner below is created only while
+        // ads show.
         Init();
-        SmartBannerCreate(null, null, null, null);
+        if (ShouldDisplayAds) SmartBannerCreate(null, null, null, null);
 	}
 
 	void Start()
@@ -539,9 +539,7 @@ public class AdsManager : MonoBehaviour{
 	{
         Debug.Log("MY ADS *** VIDEO : call CALLBACK open");
 
-        // Opening the video also invokes the reward listeners, so a reward callback can run both
-        // here and in OnRewarded for one video.
-        if (_onVideoRewarded != null) _onVideoRewarded();
+        if (_onVideoOpen != null) _onVideoOpen();
 	}
 
 	void OnRewardedVideoStarted()

@@ -17,9 +17,15 @@ public class GetItemEffectPool : MonoBehaviour {
 
 	void Awake() {
 		container = FindObjectOfType<Gameplay.Score.Scoring>().gameObject;
+		Events.GameEvents.AddListener("GetItemEvent", OnGetItem);
+	}
+
+	private void OnGetItem (Events.Event e) {
+		SpawnPrefab (((Events.GetItemEvent)e).item.transform.position);
 	}
 
 	private void OnDestroy () {
+		Events.GameEvents.RemoveListener("GetItemEvent", OnGetItem);
 	}
 
 

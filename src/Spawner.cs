@@ -56,6 +56,7 @@ public class Spawner : MonoBehaviour
 
 	void Update()
 	{
+		if (!isSpawnable) return;
 		// Uses the fixed time step, not frame time; spawnSpeed 1 and step 0.02 reach interval 1
 		// after 50 frames.
 		colapseTime += spawnSpeed * Time.fixedDeltaTime;

@@ -179,6 +179,8 @@ namespace Gameplay
 		/// </summary>
 		public bool OnBuyItem(int cost)
 		{
+			// Read again, so gems won since Start are counted and not overwritten.
+			TotalScore = PlayerPrefs.GetInt (Common.KeyTotalScore);
 			if (TotalScore >= cost) {
 				TotalScore -= cost;
 				PlayerPrefs.SetInt(Common.KeyTotalScore, TotalScore);

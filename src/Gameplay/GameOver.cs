@@ -140,6 +140,7 @@ namespace Gameplay {
 
 		public void SetSound()
 		{
+			FindObjectOfType<GameSound>().TurnSound();
 		}
 	}
 }

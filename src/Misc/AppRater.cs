@@ -30,7 +30,9 @@ namespace Misc
 
 		public void TryToShow()
 		{
-			
+			SA.Common.Pattern.Singleton<UM_NotificationController>.Instance.ShowRatePopup(LeanLocalization.GetTranslationText(_titlePhraseName),
+				LeanLocalization.GetTranslationText(_rateButtonTitlePhraseName), LeanLocalization.GetTranslationText(_postPoneButtonTitlePhraseName),
+				() => Application.OpenURL(Application.platform == RuntimePlatform.IPhonePlayer ? Common.UrlAppleStore : Common.UrlGooglePlay));
 		}
 	}
 }

@@ -8,6 +8,7 @@ namespace Purchases
 	{
 		private void Awake()
 		{
+			PurchaseStore.AddDelegate(this);
 		}
 
 		public void OnInitializeFailure(InitializationFailureReason reason)

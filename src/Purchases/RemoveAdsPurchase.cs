@@ -18,6 +18,7 @@ namespace Purchases
 
 		public void Purchase()
 		{
+			UnityEngine.Purchasing.PurchaseStore.Purchase(_productId);
 		}
 
 		public void OnAdsRemoved()

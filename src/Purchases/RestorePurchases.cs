@@ -15,6 +15,7 @@ namespace Purchases
 
 		public void Restore()
 		{
+			UnityEngine.Purchasing.PurchaseStore.RestorePurchases();
 		}
 	}
 }

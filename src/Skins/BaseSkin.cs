@@ -76,7 +76,7 @@ namespace Skins
 			PlayerPrefs.SetInt(_prefsUnlockedKey, 1);
 			// A fresh unlock is marked new until it is selected at a game start.
 			PlayerPrefs.SetInt(_prefsIsNewKey, 1);
-			GameEvents.DispatchEvent(new SkinEvent(SkinEvent.Type.Unlocked, Type, Id));
+			GameEvents.DispatchEvent(new SkinEvent(SkinEvent.UNLOCKED, Type, Id));
 			// Starts watching game starts so the new mark can be cleared.
 			GameEvents.AddListener(GameStartedEvent.TYPE, OnGameStarted);
 
@@ -113,7 +113,7 @@ namespace Skins
 			GameEvents.RemoveListener(GameStartedEvent.TYPE, OnGameStarted);
 			// Used is dispatched after the new flag is cleared, so used-count checks already
 			// include this skin.
-			GameEvents.DispatchEvent(new SkinEvent(SkinEvent.Type.Used, Type, Id));
+			GameEvents.DispatchEvent(new SkinEvent(SkinEvent.USED_FIRST_TIME, Type, Id));
 		}
 
 		protected abstract bool UnlockConditionsAreMet();

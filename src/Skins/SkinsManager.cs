@@ -183,7 +183,7 @@ namespace Skins
 				CurrentSettingSkin = selectedSkin;
 			}
 
-			Events.GameEvents.DispatchEvent(new Events.SkinEvent(Events.SkinEvent.Type.Selected, type, id));
+			Events.GameEvents.DispatchEvent(new Events.SkinEvent(Events.SkinEvent.SELECTED, type, id));
 		}
 
 		public BaseSkin[] GetSkinsForType(SkinType skinType)

@@ -98,6 +98,8 @@ namespace Gameplay.Score
 		private void Start ()
 		{
 			GameEvents.AddListener(JumpEvent.STARTED, StartedJumping);
+			GameEvents.AddListener(JumpEvent.HIGH, HighJump);
+			GameEvents.AddListener(JumpEvent.HUGE, HugeJump);
 			GameEvents.AddListener("LandingEvent", Landed);
 
 			// The base texts are captured once so each display appends "+points" to the original
@@ -122,6 +124,18 @@ namespace Gameplay.Score
 			_didScore = false;
 			_didScoreHighJump = false;
 			_didScoreHugeJump = false;
+		}
+
+		private void HighJump (Event e)
+		{
+			_didScoreHighJump = true;
+			DisplayToTheMoon (_pointsPerJump * _highJumpMultiplier);
+		}
+
+		private void HugeJump (Event e)
+		{
+			_didScoreHugeJump = true;
+			DisplayToTheMoonAndBeyond (_pointsPerJump * _hugeJumpMultiplier);
 		}
 	
 		/// <summary>
@@ -154,6 +168,10 @@ namespace Gameplay.Score
 
 			if (_didScore) {
 				_scoringJumpsCount++;
+				int points = _pointsPerJump * (_didScoreHugeJump ? _hugeJumpMultiplier : _didScoreHighJump ? _highJumpMultiplier : 1);
+				_scoreIncrement.ShowScoreIncrement (points);
+				_scoreManager.AddScore (points);
+				SetScoreLineTo (_scoringJumpsCount, .5f);
 			}
 		}
 
@@ -226,6 +244,8 @@ namespace Gameplay.Score
 		private void OnDestroy ()
 		{
 			GameEvents.RemoveListener(JumpEvent.STARTED, StartedJumping);
+			GameEvents.RemoveListener(JumpEvent.HIGH, HighJump);
+			GameEvents.RemoveListener(JumpEvent.HUGE, HugeJump);
 			GameEvents.RemoveListener("LandingEvent", Landed);
 			GameEvents.RemoveListener("GetItemEvent", OnGetItem);
 			GameEvents.RemoveListener("PerfectEvent.PERFECT_LANDING", OnPerfect);

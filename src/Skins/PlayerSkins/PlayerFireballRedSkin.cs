@@ -5,7 +5,7 @@ namespace Skins.PlayerSkins
 	public class PlayerFireballRedSkin : EventSkin
 	{
 		public PlayerFireballRedSkin()
-			: base(SkinType.Player, SkinId.FireballRed, SkinEvent.Type.Used)
+			: base(SkinType.Player, SkinId.FireballRed, SkinEvent.USED_FIRST_TIME)
 		{
 		}
 

@@ -5,7 +5,7 @@ namespace Skins.PlayerSkins
 	public class PlayerLightningSkin : EventSkin
 	{
 		public PlayerLightningSkin()
-			: base(SkinType.Player, SkinId.Lightning, SkinEvent.Type.Used)
+			: base(SkinType.Player, SkinId.Lightning, SkinEvent.USED_FIRST_TIME)
 		{
 		}
 

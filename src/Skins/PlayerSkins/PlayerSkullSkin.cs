@@ -5,7 +5,7 @@ namespace Skins.PlayerSkins
 	public class PlayerSkullSkin : EventSkin
 	{
 		public PlayerSkullSkin()
-			: base(SkinType.Player, SkinId.Skull, SpecialEvent.StayingStill)
+			: base(SkinType.Player, SkinId.Skull, SpecialEvent.STAYING_STILL)
 		{
 		}
 

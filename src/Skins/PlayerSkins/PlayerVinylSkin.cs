@@ -4,7 +4,7 @@ namespace Skins.PlayerSkins
 {
 	public class PlayerVinylSkin : EventSkin
 	{
-		public PlayerVinylSkin() : base(SkinType.Player, SkinId.Vinyl, SpecialEvent.BackwardsDunePassed)
+		public PlayerVinylSkin() : base(SkinType.Player, SkinId.Vinyl, SpecialEvent.BACKWARD_DUNE_PASSED)
 		{
 		}
 

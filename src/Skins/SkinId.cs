@@ -1,0 +1,34 @@
+namespace Skins
+{
+	public enum SkinId
+	{
+		Default,
+		Alien,
+		Angel,
+		Basketball,
+		Beach,
+		Blackhole,
+		Candy,
+		Country,
+		Demon,
+		Diamond,
+		Fireball,
+		FireballGreen,
+		FireballPurple,
+		FireballRed,
+		Football,
+		Ghost,
+		Lava,
+		Lightning,
+		Love,
+		Night,
+		Skull,
+		Snow,
+		Space,
+		Star,
+		Tron,
+		Unicorn,
+		Vinyl,
+		Wink
+	}
+}

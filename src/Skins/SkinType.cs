@@ -1,0 +1,9 @@
+namespace Skins
+{
+	public enum SkinType
+	{
+		Player,
+		Ground,
+		Setting
+	}
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Google Mobile Ad plugin: banner sizes.
+public enum GADBannerSize
+{
+	BANNER,
+	SMART_BANNER
+}
