@@ -70,9 +70,10 @@ namespace Example
 			}
 			body.position = new Vector2(x, y + radius);
 			body.velocity = onTangent;
-			// The curvature of the surface; on a crest the ball leaves when v^2 * k exceeds gravity.
+			// The curvature of the surface; on a crest the ball leaves when v^2 * k exceeds what gravity
+			// and the dive press it down with.
 			var curvature = -(after - 2 * y + before) / (Step * Step) / Mathf.Pow(1 + slope * slope, 1.5f);
-			if (onTangent.magnitude * onTangent.magnitude * curvature > -Physics2D.gravity.y * body.gravityScale * normal.y)
+			if (onTangent.magnitude * onTangent.magnitude * curvature > -Vector2.Dot(body._acceleration, normal))
 			{
 				_grounded = false;
 				player.SendMessage("OnCollisionExit2D", new Collision2D(body, null, velocity, new Vector2(x, y), normal));

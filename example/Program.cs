@@ -14,6 +14,8 @@ namespace Example
 	/// </summary>
 	public static class Program
 	{
+		private static bool _traced;
+
 		public static int Main(string[] args)
 		{
 			var input = args.Length > 0 ? File.ReadAllLines(args[0]) : Console.In.ReadToEnd().Split('\n');
@@ -65,13 +67,17 @@ namespace Example
 			Engine.Reset();
 			Scenes.Register();
 			Ground.Attach();
-			foreach (var type in new[] { GameStartedEvent.TYPE, JumpEvent.STARTED, JumpEvent.HIGH, JumpEvent.HUGE, PerfectEvent.PERFECT_LANDING, DeathEvent.TYPE, GameOverEvent.TYPE, ReviveEvent.TYPE, PurchaseEvent.TYPE })
+			if (!_traced)
 			{
-				GameEvents.AddListener(type, e => Console.WriteLine("[event] " + e.Type));
+				_traced = true;
+				foreach (var type in new[] { GameStartedEvent.TYPE, JumpEvent.STARTED, JumpEvent.HIGH, JumpEvent.HUGE, PerfectEvent.PERFECT_LANDING, DeathEvent.TYPE, GameOverEvent.TYPE, ReviveEvent.TYPE, PurchaseEvent.TYPE })
+				{
+					GameEvents.AddListener(type, e => Console.WriteLine("[event] " + e.Type));
+				}
+				GameEvents.AddListener(JumpClimaxEvent.TYPE, e => Console.WriteLine("[event] jump top at " + ((JumpClimaxEvent)e).MaxHeight.ToString("F1")));
+				GameEvents.AddListener(LandingEvent.TYPE, e => Console.WriteLine("[event] landing at speed " + ((LandingEvent)e).Landing.GetMagnitude().ToString("F1")));
+				GameEvents.AddListener(ScoreEvent.TYPE, e => Console.WriteLine("[event] score +" + ((ScoreEvent)e).Score));
 			}
-			GameEvents.AddListener(JumpClimaxEvent.TYPE, e => Console.WriteLine("[event] jump top at " + ((JumpClimaxEvent)e).MaxHeight.ToString("F1")));
-			GameEvents.AddListener(LandingEvent.TYPE, e => Console.WriteLine("[event] landing at speed " + ((LandingEvent)e).Landing.GetMagnitude().ToString("F1")));
-			GameEvents.AddListener(ScoreEvent.TYPE, e => Console.WriteLine("[event] score +" + ((ScoreEvent)e).Score));
 			SceneManager.LoadScene(0);
 			Run(0);
 		}
@@ -97,7 +103,9 @@ namespace Example
 		{
 			var texts = UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.color.a > 0 && t.text.Length > 0).Select(t => t.name + ": " + t.text.Replace("\n", " "));
 			var buttons = UnityEngine.Object.FindObjectsOfType<Button>().Select(b => "[" + b.name + "]");
-			return "screen | " + string.Join(" | ", texts.Concat(GUI.Labels).Concat(buttons));
+			var ball = UnityEngine.Object.FindObjectOfType<CharacterSkin>().GetComponent<SpriteRenderer>().sprite;
+			var music = UnityEngine.Object.FindObjectOfType<GameSound>().GetComponent<AudioSource>().isPlaying;
+			return "screen | " + string.Join(" | ", texts.Concat(GUI.Labels).Concat(buttons)) + " | ball: " + ball.name + " | music " + (music ? "on" : "off");
 		}
 	}
 }

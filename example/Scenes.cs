@@ -100,8 +100,8 @@ namespace Example
 			Add<CircleCollider2D>(ball, "radius", 0.5f);
 			Add<SpriteRenderer>(ball);
 			Add<CharacterSkin>(ball, "_spriteArr", Blanks<Sprite>("Ball", 4));
-			Add<PlayerController>(ball, "_diveForce", 25f, "_minSpeedX", 6f, "_deathMinMagnitude", 12f, "_smoothLandingTime", 0.1f, "_reviveHeight", 4f);
-			Add<PlayerJumpMonitor>(ball, "_highJumpHeight", 10f, "_hugeJumpHeight", 14f);
+			Add<PlayerController>(ball, "_diveForce", 25f, "_minSpeedX", 6f, "_deathMinMagnitude", 16f, "_smoothLandingTime", 0.1f, "_reviveHeight", 4f);
+			Add<PlayerJumpMonitor>(ball, "_highJumpHeight", 11f, "_hugeJumpHeight", 14f);
 			Add<DontRotate>(ball);
 			var trail = Add<TrailRenderer>(Node("Trail", ball.transform));
 			Add<TrailSortingOrder>(trail.gameObject, "_sortingOrder", 5);
@@ -152,7 +152,7 @@ namespace Example
 			Add<ScoreManager>(scoring, "_scoreText", Label("Score", inGame.transform, "0"));
 			Add<ScoreIncrement>(scoring, "_text", Label("ScoreIncrement", inGame.transform, "", 0));
 			Add<PerfectMonitor>(scoring, "_maxAngleForPerfect", 20f, "_maxSpeedLossForPerfect", 0.3f);
-			Add<Scoring>(scoring, "_minYForScoring", 6f, "_scoreLine", scoreLine, "_pointsPerJump", 1, "_highJumpMultiplier", 2, "_hugeJumpMultiplier", 3,
+			Add<Scoring>(scoring, "_minYForScoring", 9f, "_scoreLine", scoreLine, "_pointsPerJump", 1, "_highJumpMultiplier", 2, "_hugeJumpMultiplier", 3,
 				"_scoreLineYIncrement", 0.5f, "_scoreLineMaxY", 3f, "liftThings", new GameObject[0],
 				"_highJumpText", Label("HighJump", inGame.transform, "To the moon!", 0), "_hugeJumpText", Label("HugeJump", inGame.transform, "To the moon and beyond!", 0));
 			var particles = Engine.Prefab(new GameObject("GetItemParticles"));
@@ -184,12 +184,16 @@ namespace Example
 				"_inGameCanvas", inGame.GetComponent<Canvas>(), "_gameOver", gameOver, "_scoreLine", scoreLine, "_tapToPlay", tapToPlay);
 			var revive = Button("Revive", overScreen.transform, gameOver.OnReviveButtonTriggered);
 			Add<CanvasGroup>(revive.gameObject);
-			var sound = Button("Sound", overScreen.transform, gameOver.SetSound);
-			Engine.Set(gameSound, "soundToggle", Add<Toggle>(sound.gameObject));
+			// A toggle flips itself on a click, then calls its listener.
+			Toggle soundToggle = null;
+			soundToggle = Add<Toggle>(Button("Sound", overScreen.transform, () => { soundToggle.isOn = !soundToggle.isOn; gameOver.SetSound(); }).gameObject);
+			Engine.Set(gameSound, "soundToggle", soundToggle);
 			Button("Shop", overScreen.transform, () => shop.SetActive(true));
 			Button("Shop", tapToPlay.transform, () => shop.SetActive(true));
-			Add<RemoveAdsPurchase>(Button("NoAds", overScreen.transform, () => { }).gameObject, "_productId", "com.example.iap.noads");
-			Add<RestorePurchases>(Button("Restore", overScreen.transform, () => { }).gameObject);
+			RemoveAdsPurchase noAds = null;
+			noAds = Add<RemoveAdsPurchase>(Button("NoAds", overScreen.transform, () => noAds.Purchase()).gameObject, "_productId", "com.example.iap.noads");
+			RestorePurchases restore = null;
+			restore = Add<RestorePurchases>(Button("Restore", overScreen.transform, () => restore.Restore()).gameObject);
 			Add<PurchaseDelegate>(Node("PurchaseDelegate"));
 			Add<GameOver>(overScreen, "_scoreText", Label("GameOverScore", overScreen.transform, ""), "_bestScoreText", Label("GameOverBest", overScreen.transform, ""), "_maxRevivesAllowed", 1,
 				"_rvButton", revive, "_rsButton", Button("Restart", overScreen.transform, gameOver.OnRestart, false),
@@ -200,7 +204,7 @@ namespace Example
 			var items = Enumerable.Range(0, 4).Select(i =>
 			{
 				var shopItem = Node("Ball" + i, shop.transform, typeof(RectTransform));
-				return Add<BallItemShop>(shopItem, "Id", i, "cost", i * 5, "Icon", Node("Icon", shopItem.transform), "Bg", Node("Locked", shopItem.transform));
+				return Add<BallItemShop>(shopItem, "Id", i, "cost", new[] { 0, 2, 10, 30 }[i], "Icon", Node("Icon", shopItem.transform), "Bg", Node("Locked", shopItem.transform));
 			}).ToList();
 			var shopScreen = Add<ShopScreen>(shop, "lstItem", items, "lbTotalScore", Label("Gems", shop.transform, ""),
 				"BtReplay", Button("Play", shop.transform, () => { }), "BtHome", Button("Home", shop.transform, () => { }), "BtBuy", Button("Buy", shop.transform, () => { }));

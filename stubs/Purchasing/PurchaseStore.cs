@@ -43,12 +43,16 @@ namespace UnityEngine.Purchasing
 		}
 
 		/// <summary>
-		/// For tests only: marks a product as paid, so Purchase and RestorePurchases complete it.
-		/// Nothing in the game may call it.
+		/// For tests only: marks a product as paid (or unpaid again), so Purchase and RestorePurchases
+		/// complete it. Nothing in the game may call it.
 		/// </summary>
-		public static void SetPaid(string productId)
+		public static void SetPaid(string productId, bool paid = true)
 		{
-			_paidProductIds.Add(productId);
+			_paidProductIds.Remove(productId);
+			if (paid)
+			{
+				_paidProductIds.Add(productId);
+			}
 		}
 
 		// The delegates that are not destroyed Unity objects.

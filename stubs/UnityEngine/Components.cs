@@ -203,6 +203,12 @@ namespace UnityEngine
 		[NonSerialized]
 		private Vector2 _force;
 
+		/// <summary>
+		/// What gravity and forces added to the velocity in the last step, per second.
+		/// </summary>
+		[NonSerialized]
+		internal Vector2 _acceleration;
+
 		public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
 
 		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
@@ -219,10 +225,8 @@ namespace UnityEngine
 
 		internal void Step(float dt)
 		{
-			if (!isKinematic)
-			{
-				velocity += (Physics2D.gravity * gravityScale + _force / mass) * dt;
-			}
+			_acceleration = isKinematic ? Vector2.zero : Physics2D.gravity * gravityScale + _force / mass;
+			velocity += _acceleration * dt;
 			_force = Vector2.zero;
 			position += velocity * dt;
 			transform.eulerAngles += new Vector3(0, 0, angularVelocity * dt);
