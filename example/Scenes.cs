@@ -195,6 +195,7 @@ namespace Example
 			RestorePurchases restore = null;
 			restore = Add<RestorePurchases>(Button("Restore", overScreen.transform, () => restore.Restore()).gameObject);
 			Add<PurchaseDelegate>(Node("PurchaseDelegate"));
+			Button("Rate", overScreen.transform, () => AppRater.Instance.TryToShow());
 			Add<GameOver>(overScreen, "_scoreText", Label("GameOverScore", overScreen.transform, ""), "_bestScoreText", Label("GameOverBest", overScreen.transform, ""), "_maxRevivesAllowed", 1,
 				"_rvButton", revive, "_rsButton", Button("Restart", overScreen.transform, gameOver.OnRestart, false),
 				"_rvButtonCountdownText", Label("Countdown", revive.transform, ""), "_rvAvailabilityTime", 5,

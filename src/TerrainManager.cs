@@ -30,7 +30,7 @@ public class TerrainManager : MonoBehaviour
 
     private void UpdateTerrain()
     {
-        int skyID = GameSkinId;
+        int skyID = SkinAdapter.GameSkinId;
         // Only the entry at the stored index stays active; an out-of-range index leaves all
         // inactive.
         for (int i = 0; i < terrains.Length; i++)
