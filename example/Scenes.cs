@@ -133,7 +133,6 @@ namespace Example
 			{
 				Add<SkinRenderer>(Node("Setting_" + id, settings.transform), "_skinType", SkinType.Setting, "_skinId", id);
 			}
-			Add<TerrainManager>(settings, "terrains", new[] { Node("Hills0", settings.transform), Node("Hills1", settings.transform), Node("Hills2", settings.transform) });
 
 			var materials = new[] { SkinId.Default, SkinId.Country, SkinId.Lava, SkinId.Beach, SkinId.Tron, SkinId.Space, SkinId.Snow, SkinId.Candy }
 				.Select(id => new TerrainMaterial { SkinId = id, Material = new Material("Ground" + id) }).ToArray();
@@ -182,6 +181,8 @@ namespace Example
 			var tapToPlay = Label("TapToPlay", inGame.transform, "Tap to play").gameObject;
 			var game = Add<Game>(Node("Game"), "_playerController", ball.GetComponent<PlayerController>(), "_scoreManager", scoring.GetComponent<ScoreManager>(),
 				"_inGameCanvas", inGame.GetComponent<Canvas>(), "_gameOver", gameOver, "_scoreLine", scoreLine, "_tapToPlay", tapToPlay);
+			// After Game, whose Awake moves to the next sky and terrain variant.
+			Add<TerrainManager>(Node("TerrainManager"), "terrains", new[] { Node("Hills0", settings.transform), Node("Hills1", settings.transform), Node("Hills2", settings.transform) });
 			var revive = Button("Revive", overScreen.transform, gameOver.OnReviveButtonTriggered);
 			Add<CanvasGroup>(revive.gameObject);
 			// A toggle flips itself on a click, then calls its listener.

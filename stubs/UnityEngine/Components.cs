@@ -63,8 +63,6 @@ namespace UnityEngine
 		[NonSerialized]
 		internal bool _visible;
 
-		public bool isVisible { get { return _visible; } }
-
 		public Bounds bounds
 		{
 			get
@@ -113,20 +111,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool playOnAwake;
-
 		public bool isPlaying { get; private set; }
 
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-
-		internal override void EngineAwake()
-		{
-			if (playOnAwake)
-			{
-				Play();
-			}
-		}
 	}
 
 	/// <summary>
@@ -135,24 +123,17 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float duration = 1f;
-		public bool playOnAwake = true;
 
 		[NonSerialized]
 		private float _playedAt = float.MinValue;
 
-		public bool isPlaying { get { return Time.time - _playedAt < duration; } }
-
 		public void Play() { _playedAt = Time.time; }
-		public void Stop() { _playedAt = float.MinValue; }
 		public void Clear() { }
-		public bool IsAlive() { return isPlaying; }
+		public bool IsAlive() { return Time.time - _playedAt < duration; }
 
 		internal override void EngineAwake()
 		{
-			if (playOnAwake)
-			{
-				Play();
-			}
+			Play();
 		}
 	}
 
@@ -181,8 +162,6 @@ namespace UnityEngine
 		}
 	}
 
-	public enum ForceMode2D { Force, Impulse }
-
 	public static class Physics2D
 	{
 		public static Vector2 gravity = new Vector2(0, -9.81f);
@@ -197,7 +176,6 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public float angularVelocity;
 		public float gravityScale = 1f;
-		public float mass = 1f;
 		public bool isKinematic;
 
 		[NonSerialized]
@@ -211,21 +189,14 @@ namespace UnityEngine
 
 		public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
 
-		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+		public void AddForce(Vector2 force)
 		{
-			if (mode == ForceMode2D.Impulse)
-			{
-				velocity += force / mass;
-			}
-			else
-			{
-				_force += force;
-			}
+			_force += force;
 		}
 
 		internal void Step(float dt)
 		{
-			_acceleration = isKinematic ? Vector2.zero : Physics2D.gravity * gravityScale + _force / mass;
+			_acceleration = isKinematic ? Vector2.zero : Physics2D.gravity * gravityScale + _force;
 			velocity += _acceleration * dt;
 			_force = Vector2.zero;
 			position += velocity * dt;
@@ -236,8 +207,6 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-
-		public Rigidbody2D attachedRigidbody { get { return GetComponent<Rigidbody2D>(); } }
 	}
 
 	public class CircleCollider2D : Collider2D
@@ -264,8 +233,6 @@ namespace UnityEngine
 		public Vector2 relativeVelocity { get; private set; }
 		public Rigidbody2D otherRigidbody { get; private set; }
 		public Collider2D collider { get; private set; }
-		public Rigidbody2D rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
-		public GameObject gameObject { get { return collider == null ? null : collider.gameObject; } }
 		public ContactPoint2D[] contacts { get; private set; }
 	}
 }

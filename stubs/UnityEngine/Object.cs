@@ -301,7 +301,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		[NonSerialized]
 		internal Transform _parent;
@@ -330,12 +330,6 @@ namespace UnityEngine
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
 
 		public Transform parent { get { return _parent; } set { SetParent(value); } }
-
-		public int childCount { get { return _children.Count; } }
-
-		public Transform GetChild(int index) { return _children[index]; }
-
-		public IEnumerator GetEnumerator() { return _children.ToList().GetEnumerator(); }
 
 		public void SetParent(Transform newParent, bool worldPositionStays = true)
 		{

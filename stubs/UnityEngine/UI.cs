@@ -36,14 +36,8 @@ namespace UnityEngine.UI
 		public string text = "";
 	}
 
-	public class Image : Graphic
-	{
-		public Sprite sprite;
-	}
-
 	public class Selectable : MonoBehaviour
 	{
-		public bool interactable = true;
 	}
 
 	public class Button : Selectable
