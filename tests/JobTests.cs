@@ -195,6 +195,7 @@ namespace Tests
 			Run(1.3f);
 			Assert.Null(Node("GameOver"));
 			Run(0.3f);
+			Assert.Empty(Object.FindObjectsOfType<Item>());
 			Assert.Equal("3", Text("GameOverScore"));
 			Assert.Equal("9", Text("GameOverBest"));
 		}
@@ -217,9 +218,10 @@ namespace Tests
 			Assert.False(Body.isKinematic);
 			Assert.True(Body.position.y > y + 3);
 			Assert.True(Camera.main.GetComponent<Follow>().enabled);
+			Hold(30);
+			Run(1);
+			Assert.NotEmpty(Object.FindObjectsOfType<Item>());
 
-			// On a device the video asked for at the revive loads after this one closes.
-			AdsManager.instance.LoadRewardedVideoAd();
 			Land(Lethal, Facing);
 			Run(2.1f);
 			Assert.Null(Program.FindButton("Revive"));

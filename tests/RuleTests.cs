@@ -73,6 +73,7 @@ namespace Tests
 		public void BestInOneGame_KeepsTheBestGameNotTheSum()
 		{
 			var stat = Stat(StatsManager.BestScoreInOneGameStatKey);
+			Dispatch(new ScoreEvent(1));
 			Dispatch(new DeathEvent());
 			var best = stat.Value;
 			Dispatch(new ScoreEvent(best));

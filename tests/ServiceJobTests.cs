@@ -60,6 +60,7 @@ namespace Tests
 			Assert.False(ads.HasIntersitialReady());
 			calls.Clear();
 			ads.StartRewardedVideoAd(ok => calls.Add("load " + ok), () => calls.Add("start"), () => calls.Add("open"), () => calls.Add("close"), () => calls.Add("reward"));
+			Run(0);
 			Assert.Equal(new[] { "load True", "open", "start", "reward", "close" }, calls);
 			Assert.False(ads.HasRewardedVideoReady());
 

@@ -1,4 +1,4 @@
-// Stand-in for the Android AdMob controller: rewarded videos load at once and play through with a log line; no networking.
+// Stand-in for the Android AdMob controller: rewarded videos load on the next frame and play through with a log line; no networking.
 using System;
 using SA.Common.Pattern;
 using UnityEngine;
@@ -17,11 +17,18 @@ public class AndroidAdMobController : Singleton<AndroidAdMobController>
 
 	public void StartRewardedVideo()
 	{
-		LoadRewardedVideo();
-		ShowRewardedVideo();
+		Engine.Schedule(0, () => { Loaded(); ShowRewardedVideo(); });
 	}
 
+	/// <summary>
+	/// The answer comes later, as from the ad network: after the show that asked for it.
+	/// </summary>
 	public void LoadRewardedVideo()
+	{
+		Engine.Schedule(0, Loaded);
+	}
+
+	void Loaded()
 	{
 		_isVideoLoaded = true;
 		if (OnRewardedVideoLoaded != null)
