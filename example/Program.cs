@@ -79,7 +79,8 @@ namespace Example
 				GameEvents.AddListener(ScoreEvent.TYPE, e => Console.WriteLine("[event] score +" + ((ScoreEvent)e).Score));
 			}
 			SceneManager.LoadScene(0);
-			Run(0);
+			// Scene 0 loads in the first frame; the Game scene its Preload asks for, in the second.
+			Run(2f / 60f);
 		}
 
 		public static void Run(float seconds)

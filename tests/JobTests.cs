@@ -229,6 +229,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Revive_TheRevivedBallsFirstLandingScoresNothing()
+		{
+			Tap();
+			var heard = Listen(ScoreEvent.TYPE);
+			TakeOff();
+			Hold(Node("ScoreLine").transform.position.y + 1);
+			Run(0.05f);
+			Land(Lethal, Facing);
+			Run(2.1f);
+			Assert.Single(heard);
+			Assert.True(Click("Revive"));
+			Run(0.6f);
+			Land(5, Flat);
+			Run(0.2f);
+			Assert.Single(heard);
+		}
+
+		[Fact]
 		public void Restart_InterstitialThenReload()
 		{
 			StartAndDie();

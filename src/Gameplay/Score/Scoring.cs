@@ -172,6 +172,7 @@ namespace Gameplay.Score
 				_scoreIncrement.ShowScoreIncrement (points);
 				_scoreManager.AddScore (points);
 				SetScoreLineTo (_scoringJumpsCount, .5f);
+				_didScore = false;
 			}
 		}
 
