@@ -57,9 +57,8 @@ public class Spawner : MonoBehaviour
 	void Update()
 	{
 		if (!isSpawnable) return;
-		// Uses the fixed time step, not frame time; spawnSpeed 1 and step 0.02 reach interval 1
-		// after 50 frames.
-		colapseTime += spawnSpeed * Time.fixedDeltaTime;
+		// Uses frame time, so spawnSpeed 1 reaches interval 1 after one second at any frame rate.
+		colapseTime += spawnSpeed * Time.deltaTime;
 
 		if ( colapseTime >= interval )
 		{

@@ -100,6 +100,8 @@ namespace Tests
 			{
 				var offset = camera.transform.position.x - Body.position.x;
 				Body.velocity = new Vector2(60, 0);
+				// The last step moves the camera past every tile and piece in one frame.
+				Body.position += new Vector2(i == 9 ? 1000 : 0, 0);
 				Run(0.5f);
 				Assert.Equal(offset, camera.transform.position.x - Body.position.x, 1);
 				float left = camera.transform.position.x - camera.orthographicSize * camera.aspect, right = left + 2 * camera.orthographicSize * camera.aspect;
@@ -152,7 +154,11 @@ namespace Tests
 		{
 			Tap();
 			Hold(30);
-			Run(1.5f);
+			// 1.5 s at 30 frames a second: items come at the same pace as at 60.
+			for (int i = 0; i < 45; i++)
+			{
+				Engine.Frame(1f / 30f);
+			}
 			var item = Object.FindObjectsOfType<Item>().First();
 			var x = item.transform.position.x;
 			Run(0.1f);

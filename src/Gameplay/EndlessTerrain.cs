@@ -92,7 +92,10 @@ namespace Gameplay
 	
 		private void AddNextTerrainIfNeeded ()
 		{
-			// Assumes at least one piece exists; the starting piece added in Start provides it.
+			// When the camera moved past every piece in one frame, the refill starts at its left edge.
+			if (_terrains.Count == 0) {
+				AddTerrainAt (_cameraLeft);
+			}
 			var currentLastTerrain = _terrains [_terrains.Count - 1];
 
 			// Does current last terrain start before the right edge of the camera?

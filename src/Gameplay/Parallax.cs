@@ -143,7 +143,11 @@ namespace Gameplay
 
 		private void AddNeededItemsAtRight()
 		{
-			// refill terrain at the end
+			// refill terrain at the end, from the camera's left edge when every tile was pooled
+			if (_items.Count == 0)
+			{
+				AddTerrainAt(_cameraLeft + _itemHalfWidth - _itemPivotX, false);
+			}
 			GameObject lastItem = _items[_items.Count - 1];
 			if (GetItemRightBorder(lastItem) < _cameraRight)
 			{

@@ -34,5 +34,10 @@ namespace Gameplay
 			// Unsubscribing here means later touches never fade it again.
 			LeanTouch.OnFingerDown -= FadeIn;
 		}
+
+		private void OnDestroy()
+		{
+			LeanTouch.OnFingerDown -= FadeIn;
+		}
 	}
 }

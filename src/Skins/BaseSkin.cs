@@ -69,7 +69,7 @@ namespace Skins
 			PlayerPrefs.SetInt(_prefsSelectedKey, 0);
 		}
 
-		public void Unlock()
+		public virtual void Unlock()
 		{
 			Debug.Log("Unlocking skin : " + this);
 

@@ -23,10 +23,9 @@ namespace Skins
 		}
 
 		/// <summary>
-		/// This hides base Unlock; TryUnlock calls the base one, so the listener is not removed by
-		/// this path.
+		/// Overrides base Unlock, so TryUnlock also removes the listener.
 		/// </summary>
-		public void Unlock()
+		public override void Unlock()
 		{
 			base.Unlock();
 

@@ -27,10 +27,9 @@ namespace Skins
 		}
 
 		/// <summary>
-		/// Hides base Unlock; the listener stays after TryUnlock unlocks it, but later checks
-		/// return early.
+		/// Overrides base Unlock, so the listener goes once TryUnlock unlocks it.
 		/// </summary>
-		public void Unlock()
+		public override void Unlock()
 		{
 			base.Unlock();
 
