@@ -14,14 +14,13 @@ namespace Misc
 
 		void OnGUI()
 		{
-			// h holds width and w height, and the rect uses them that way.
-			var h = Screen.width;
-			var w = Screen.height;
+			var w = Screen.width;
+			var h = Screen.height;
 			GUIStyle style = new GUIStyle();
-			Rect rect = new Rect(h * -0.02f, w * 0.96f, h, w * 0.02f);
+			Rect rect = new Rect(w * -0.02f, h * 0.96f, w, h * 0.02f);
 			style.alignment = TextAnchor.LowerRight;
 			// Integer division; a height of 1080 gives a font of 21.
-			style.fontSize = w * 2 / 100;
+			style.fontSize = h * 2 / 100;
 			style.normal.textColor = new Color(0.0f, 0.0f, 0.5f, 1.0f);
 			float msec = deltaTime * 1000.0f;
 			float fps = 1.0f / deltaTime;
