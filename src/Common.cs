@@ -8,9 +8,9 @@ public class Common : MonoBehaviour {
 	public static string ConvetToTime(float x){
 		int num = (int)x;
 		num++;
-		int phut = num / 60;
-		int giay = num % 60;
-		return string.Format("{0:00}:{1:00}", phut, giay);
+		int minutes = num / 60;
+		int seconds = num % 60;
+		return string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 
 	public static string UrlGooglePlay = "https://play.google.com/store/apps/details?id=com.examplestudio.jumpgame";
