@@ -80,11 +80,11 @@ namespace Gameplay.Score
 		/// </summary>
 		private void Awake ()
 		{
-			// Find scene .gameObjects
-			_playerJumpMonitor = (PlayerJumpMonitor)FindObjectOfType(typeof(PlayerJumpMonitor));
-			_scoreManager = (ScoreManager)FindObjectOfType(typeof(ScoreManager));
-			_scoreIncrement = (ScoreIncrement)FindObjectOfType(typeof(ScoreIncrement));
-			_perfectMonitor = (PerfectMonitor)FindObjectOfType(typeof(PerfectMonitor));
+			// Find scene objects
+			_playerJumpMonitor = FindObjectOfType<PlayerJumpMonitor>();
+			_scoreManager = FindObjectOfType<ScoreManager>();
+			_scoreIncrement = FindObjectOfType<ScoreIncrement>();
+			_perfectMonitor = FindObjectOfType<PerfectMonitor>();
 
 			_isJumping = false;
 			_scoringJumpsCount = 0;
@@ -105,7 +105,7 @@ namespace Gameplay.Score
 			// The base texts are captured once so each display appends "+points" to the original
 			// label instead of stacking onto a previous result.
 			_highJumpBaseText = _highJumpText.text;
-			_hugeJumpBaseText = _hugeJumpText.GetComponent<Text>().text;
+			_hugeJumpBaseText = _hugeJumpText.text;
 		
 			// Places the line at _minYForScoring instantly, since zero jumps give zero increment
 			// and duration zero skips the tween.
@@ -183,7 +183,7 @@ namespace Gameplay.Score
 			_scoreLine.transform.DOMoveY (_minYForScoring + Mathf.Min (jumpsCount * _scoreLineYIncrement, _scoreLineMaxY), duration);
 		}
 
-		private void LeftThings (int jumpsCount, float duration)
+		private void LiftThings (int jumpsCount, float duration)
 		{
 			foreach(GameObject liftThing in liftThings) {
 				// Each object moves relative to its current Y, so repeated calls accumulate rather
@@ -213,7 +213,7 @@ namespace Gameplay.Score
 
 		private void DisplayToTheMoonAndBeyond (int points)
 		{
-			_hugeJumpText.GetComponent<Text>().text = _hugeJumpBaseText + "\n+" + points;
+			_hugeJumpText.text = _hugeJumpBaseText + "\n+" + points;
 		
 			var sequence = DOTween.Sequence();
 		
