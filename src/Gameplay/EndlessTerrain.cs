@@ -36,7 +36,7 @@ namespace Gameplay
 			_camera = Camera.main;
 			// The aspect ratio is read once, so later screen resizes are not reflected in the
 			// bounds.
-			_screenRatio = ((float)Screen.width) / ((float)Screen.height);
+			_screenRatio = (float)Screen.width / Screen.height;
 			_terrains = new List<Terrain> ();
 		}
 

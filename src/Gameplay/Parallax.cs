@@ -36,9 +36,8 @@ namespace Gameplay
 		private void Awake()
 		{
 			_camera = Camera.main;
-			// Width over height. The 1f factors force float division; for example, 1920x1080 gives
-			// about 1.78.
-			_screenRatio = Screen.width * 1f / (Screen.height * 1f);
+			// Width over height, in float division; for example, 1920x1080 gives about 1.78.
+			_screenRatio = (float)Screen.width / Screen.height;
 			_items = new List<GameObject>();
 			// The scene's own item is the first tile. Both lists keep tiles ordered left to right.
 			_items.Add(_item);
