@@ -35,23 +35,22 @@ public class GetItemEffectPool : MonoBehaviour {
 			DespawnPrefab ();
 		}
 
-		ParticleSystem PointEffect = LeanPool.Spawn<ParticleSystem> (_GetItemParticles, itemPos, Quaternion.identity, container.transform);
+		ParticleSystem pointEffect = LeanPool.Spawn<ParticleSystem> (_GetItemParticles, itemPos, Quaternion.identity, container.transform);
 
 		// Pooled systems may keep particles from an earlier use, so they are cleared before
 		// replaying.
-		PointEffect.Clear ();
-		PointEffect.Play ();
+		pointEffect.Clear ();
+		pointEffect.Play ();
 
-		clones.Add (PointEffect.gameObject);
+		clones.Add (pointEffect.gameObject);
 
-		return PointEffect;
+		return pointEffect;
 	}
 
 	public void DespawnPrefab () {
 		if (clones.Count > 0) {
-			int index = 0;
-			GameObject clone = clones[index];
-			clones.RemoveAt(index);
+			GameObject clone = clones[0];
+			clones.RemoveAt(0);
 			LeanPool.Despawn (clone, 0);
 		}
 	}

@@ -36,7 +36,7 @@ public class Item : MonoBehaviour {
 	void OnTriggerEnter2D (Collider2D col) {
 		if (col.tag == "Player") {
 			Debug.Log ("Get Item");
-			GameObject effect = Instantiate (effectObject, transform.position, Quaternion.identity);
+			Instantiate (effectObject, transform.position, Quaternion.identity);
 			GameEvents.DispatchEvent(new GetItemEvent(gameObject));
 		}
 	}

@@ -115,18 +115,18 @@ public class Spawner : MonoBehaviour
 		}
 		else
 		{
-			posToSpawn = new Vector3(this.transform.position.x + anchorOffset.x, transform.position.y + offsetY, transform.position.z);
+			posToSpawn = new Vector3(transform.position.x + anchorOffset.x, transform.position.y + offsetY, transform.position.z);
 		}
 
 		// Spawn a specific item
-		var temp = LeanPool.Spawn(item, posToSpawn, Quaternion.identity, null); 
+		var spawnedItem = LeanPool.Spawn(item, posToSpawn, Quaternion.identity, null); 
 		// Reparented under container after spawning with no parent.
-		temp.transform.parent = container.transform;
+		spawnedItem.transform.parent = container.transform;
 
-		lastSpawnedItem = temp;
+		lastSpawnedItem = spawnedItem;
 
 		// clones holds live spawns; both despawn paths remove from it.
-		clones.Add(temp.gameObject);
+		clones.Add(spawnedItem);
 	}
 
 	// Method to despawn specific item and dispose from the clones list
@@ -144,11 +144,9 @@ public class Spawner : MonoBehaviour
 		{
 			if(clones.Count > 0)
 			{
-				int id = 0;
-
-				GameObject g = clones[id]; // Get first clone reference
-				clones.RemoveAt(id); // Remove clone reference from list
-				LeanPool.Despawn(g); // Despawn proper
+				GameObject clone = clones[0]; // Get first clone reference
+				clones.RemoveAt(0); // Remove clone reference from list
+				LeanPool.Despawn(clone); // Despawn proper
 
 			}
 		}

@@ -86,16 +86,16 @@ namespace Gameplay {
 		private IEnumerator StartRVCountdown ()
 		{
 			// RV button countdown
-			int _countTime = _rvAvailabilityTime;
+			int countTime = _rvAvailabilityTime;
 			// Counts down one value per second, e.g. 5 shows 5..1 over 5 s; a value of 0 or less
 			// still shows once for 1 s.
 			do
 			{
-				_rvButtonCountdownText.text = _countTime.ToString();
+				_rvButtonCountdownText.text = countTime.ToString();
 				yield return new WaitForSeconds(1);
-				_countTime--;
+				countTime--;
 			}
-			while(_countTime > 0);
+			while(countTime > 0);
 			_rvButton.gameObject.SetActive (false);
 			_rsButton.gameObject.SetActive (true);
 		}
