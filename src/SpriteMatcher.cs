@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SpriteMatcher : MonoBehaviour {
 
-	// the MeshRenederer of the parent
+	// the MeshRenderer of the parent
 	[SerializeField]
 	private MeshRenderer parentMeshFilter;
 

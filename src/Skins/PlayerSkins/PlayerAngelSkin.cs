@@ -9,7 +9,7 @@ namespace Skins.PlayerSkins
 		/// <summary>
 		/// Threshold of 5 on total revives; Demon needs 20.
 		/// </summary>
-		public PlayerAngelSkin() : base(SkinType.Player, SkinId.Angel, StatsManager .TotalReviveStatKey, 5)
+		public PlayerAngelSkin() : base(SkinType.Player, SkinId.Angel, StatsManager.TotalReviveStatKey, 5)
 		{
 		}
 	}
