@@ -15,7 +15,7 @@ using Event = Events.Event;
 namespace Tests
 {
 	/// <summary>
-	/// The rules the jobs rest on: landings, stats, skins, ads listeners, the event bus, colors, the shop, variants, the store.
+	/// The rules the round and its services rest on: landings, stats, skins, ads listeners, the event bus, colors, the shop, variants, the store.
 	/// </summary>
 	public class RuleTests : GameTest
 	{

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Job 18: each small part does what it says.
+	/// Each small part does what it says.
 	/// </summary>
 	public class SmallPartTests : GameTest
 	{

@@ -15,9 +15,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// One test per job around the round: stats, ads, the no-ads purchase, variants, rate prompt, staying still.
+	/// One test per service around the round: stats, ads, the no-ads purchase, variants, rate prompt, staying still.
 	/// </summary>
-	public class ServiceJobTests : GameTest
+	public class ServiceTests : GameTest
 	{
 		private const string NoAds = "com.example.iap.noads";
 

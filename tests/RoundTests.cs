@@ -15,9 +15,9 @@ using Terrain = Gameplay.Terrain;
 namespace Tests
 {
 	/// <summary>
-	/// One test per job of the round, through the Game scene of the start program, frame by frame.
+	/// One test per part of the round, through the Game scene of the start program, frame by frame.
 	/// </summary>
-	public class JobTests : GameTest
+	public class RoundTests : GameTest
 	{
 		[Fact]
 		public void Start_PreloadLoadsGame_ForcePreloadAddsPreload_OneAdsManager()
