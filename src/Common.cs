@@ -6,10 +6,10 @@ public class Common : MonoBehaviour {
 	/// "00:01".
 	/// </summary>
 	public static string ConvetToTime(float x){
-		int num = (int)x;
-		num++;
-		int minutes = num / 60;
-		int seconds = num % 60;
+		int totalSeconds = (int)x;
+		totalSeconds++;
+		int minutes = totalSeconds / 60;
+		int seconds = totalSeconds % 60;
 		return string.Format("{0:00}:{1:00}", minutes, seconds);
 	}
 
